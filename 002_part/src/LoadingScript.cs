@@ -8,6 +8,9 @@ public class LoadingScript : MonoBehaviour {
 	private SpriteRenderer sr;
 	// Use this for initialization
 	void Start () {
+		sr=GetComponent<SpriteRenderer>();
+		tempSprite=sr.sprite;
+		StartCoroutine(CallTimeCount());
 	}
 	
 	// Update is called once per frame
@@ -23,8 +26,7 @@ public class LoadingScript : MonoBehaviour {
 		for(int i=1;i<=TimeToLoad;i++){
 			Debug.Log(i+" s");
 			yield return new WaitForSeconds(1);
-			// Fraction i/7: after 3 s about 0.43 of the sprite is shown; sr and tempSprite must be
-			// set first.
+			// Fraction i/7: after 3 s about 0.43 of the sprite is shown.
 			sr.sprite=SpriteCutter.Cut(tempSprite,1,(i)*(1.0f/TimeToLoad),new Vector2(0,0));
 
 		}

@@ -20,6 +20,7 @@ public class ShowUpObject : MonoBehaviour {
 		if (myObject == null) {			myObject = this.gameObject;		
 		}
 		startPos = myObject.transform.position;
+		startScale = myObject.transform.localScale;
 	}
 	
 	// Update is called once per frame
@@ -42,8 +43,7 @@ public class ShowUpObject : MonoBehaviour {
 		targetObject.SetActive (true);
 		GetComponent<Collider2D>().enabled = true;
 		myObject.transform.position = startPos;
-		// The scale resets to one, not the stored startScale.
-		myObject.transform.localScale = Vector3.one;
+		myObject.transform.localScale = startScale;
 		myObject.SetActive (false);
 	}
 

@@ -68,6 +68,10 @@ public class XmlImage : MonoBehaviour {
 		}		
 	}
 	
+	void OnMouseDown () {
+		gotoLink ();
+	}
+	
 	void DestroyXmlImage () {
 		Destroy (gameObject);
 	}
