@@ -62,16 +62,21 @@ public class Part2Tests : SceneTest {
 	}
 
 	[Fact]
-	public void ExitClickQuitsAndExitOnClickDestroysItsThing () {
-		GameObject quit = Make("Quit", null, true), close = Make("Close", null, true), panel = Make("Panel");
+	public void ExitClickQuits () {
+		GameObject quit = Make("Quit", null, true);
 		quit.AddComponent<ExitClick>();
+		Player.Tap(quit);
+		Assert.True(Reported("quit"));
+	}
+
+	[Fact]
+	public void ExitOnClickDestroysItsThingAndWithoutOneDoesNothing () {
+		GameObject close = Make("Close", null, true), panel = Make("Panel");
 		ExitOnClick exit = close.AddComponent<ExitOnClick>();
 		Player.Tap(close);
 		exit.thing2Del = panel;
 		Player.Tap(close);
-		Player.Tap(quit);
 		Assert.True(panel == null);
-		Assert.True(Reported("quit"));
 	}
 
 	[Theory]
@@ -233,12 +238,18 @@ public class Part2Tests : SceneTest {
 	}
 
 	[Fact]
-	public void SimpleTapsOpenMoreGamesAndPlayTheirSound () {
-		GameObject more = Make("More", null, true), bell = Make("Bell", null, true);
+	public void MoreGamesOpensTheStoreURL () {
+		GameObject more = Make("More", null, true);
 		more.AddComponent<OpenUrl>();
-		bell.AddComponent<PlaySoundOnClick>().sound = Clip("ding");
 		Player.Tap(more);
+		Assert.Equal(new[] { "url: " + GameManager.myURL }, Player.Reports);
+	}
+
+	[Fact]
+	public void TapPlaysItsSound () {
+		GameObject bell = Make("Bell", null, true);
+		bell.AddComponent<PlaySoundOnClick>().sound = Clip("ding");
 		Player.Tap(bell);
-		Assert.Equal(new[] { "url: " + GameManager.myURL, "play: ding" }, Player.Reports);
+		Assert.Equal(new[] { "play: ding" }, Player.Reports);
 	}
 }
