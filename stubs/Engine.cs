@@ -23,8 +23,7 @@ namespace UnityEngine {
 				foreach (Transform t in go.transform) Destroy(t.gameObject);
 				go.transform.parent?.children.Remove(go.transform);
 				Player.objects.Remove(go);
-				foreach (Component c in go.components.ToArray()) { c.destroyed = true; Player.Send(c, "OnDestroy"); }
-				go.components.Clear();
+				foreach (Component c in go.components.ToArray()) Destroy(c);
 			} else if (o is Component c) {
 				c.gameObject.components.Remove(c);
 				Player.Send(c, "OnDestroy");
