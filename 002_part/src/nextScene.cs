@@ -19,13 +19,14 @@ public class nextScene : MonoBehaviour {
 	public bool saveChar = false;
 
 	CharSpriteSave[] charSave;
+	bool isLoading = false;
 	
 	// Use this for initialization
 	void Start () {
 		charSave = GameObject.FindObjectsOfType(typeof(CharSpriteSave)) as CharSpriteSave[];
 
 		// With autoPlay the scene change starts as soon as this object starts, without a click.
-		if(nameLever!=null && autoPlay){
+		if(!string.IsNullOrEmpty(nameLever) && autoPlay){
 			if(soundOnClick!=null){
 				AudioSource.PlayClipAtPoint(soundOnClick,this.transform.position);
 			}  
@@ -43,8 +44,9 @@ public class nextScene : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
+		if(isLoading) return;
 		
-		if(nameLever!=null){
+		if(!string.IsNullOrEmpty(nameLever)){
 			if(soundOnClick!=null){
 				AudioSource.PlayClipAtPoint(soundOnClick,this.transform.position);
 			}
@@ -86,6 +88,7 @@ public class nextScene : MonoBehaviour {
 
 	IEnumerator LoadLever()
 	{
+		isLoading = true;
 		// Characters are saved before the delay so their state is stored before anything is
 		// destroyed.
 		if(saveChar){
