@@ -12,7 +12,7 @@ public class ShowHint : MonoBehaviour {
 	public bool secondHintHideRule;
 	public bool showIfNotStartPos;
 	private GameObject myHint;
-	private bool FisrtTime = true;
+	private bool FirstTime = true;
 	private Collider2D targetTemp;
 	// Use this for initialization
 	void Start () {
@@ -56,9 +56,9 @@ public class ShowHint : MonoBehaviour {
 		canShow=true;
 		// Only the first press shows at once; later presses wait one second when
 		// secondHintHideRule is set.
-		if(FisrtTime){
+		if(FirstTime){
 			doShowHint();
-			FisrtTime=false;
+			FirstTime=false;
 		}else{
 			if(secondHintHideRule){
 				// Invoke runs later, so canShow is checked again in doShowHint; releasing before
