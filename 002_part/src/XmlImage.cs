@@ -9,7 +9,7 @@ public class XmlImage : MonoBehaviour {
 	public SpriteRenderer myXmlImage;
 	public bool isFirst = false;
 
-	TestConnect Testconnect;
+	TestConnect testConnect;
 	LoadXmlImage loadXmlImage;
 
 
@@ -19,15 +19,15 @@ public class XmlImage : MonoBehaviour {
 			// Needs an object named "LoadAdsApp" carrying LoadXmlImage and TestConnect, or Awake
 			// fails.
 			loadXmlImage = GameObject.Find ("LoadAdsApp").GetComponent<LoadXmlImage> ();
-			Testconnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+			testConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
 
 			// Offline, the banner is deactivated; the check below can still run when only
 			// InternetConnect fails.
-			if (!Testconnect.InternetConnect () || !Testconnect.Connected) {
+			if (!testConnect.InternetConnect () || !testConnect.Connected) {
 				gameObject.SetActive (false);
 			}
 			
-			if (Testconnect.Connected == true) {
+			if (testConnect.Connected == true) {
 				// A banner without a sprite or store id is hidden instead of shown empty.
 				if (loadXmlImage.mySprite == null || loadXmlImage.GooglePlayId == string.Empty || loadXmlImage.GooglePlayId == null) {
 					gameObject.SetActive (false);
@@ -37,13 +37,13 @@ public class XmlImage : MonoBehaviour {
 			}
 		} else {
 			loadXmlImage = GameObject.Find ("LoadAdsApp").GetComponent<LoadXmlImage> ();
-			Testconnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+			testConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
 			
-			if (!Testconnect.InternetConnect () || !Testconnect.Connected) {
+			if (!testConnect.InternetConnect () || !testConnect.Connected) {
 				gameObject.SetActive (false);
 			}
 			
-			if (Testconnect.Connected == true) {
+			if (testConnect.Connected == true) {
 				if (loadXmlImage.mySpriteEnd == null || loadXmlImage.GooglePlayIdEnd == string.Empty || loadXmlImage.GooglePlayIdEnd == null) {
 					gameObject.SetActive (false);
 				} else {
