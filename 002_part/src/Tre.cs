@@ -6,12 +6,12 @@ using UnityEngine;
 public class Tre : MonoBehaviour {
 
 	bool start;
-	Vector3 sp1;
-	Vector3 sp2;
+	Vector3 cameraStartPos;
+	Vector3 startPos;
 	// Use this for initialization
 	void Start () {
-		sp1 = Camera.main.transform.position;
-		sp2 = transform.localPosition;
+		cameraStartPos = Camera.main.transform.position;
+		startPos = transform.localPosition;
 		start = false;
 	}
 	
@@ -35,8 +35,8 @@ public class Tre : MonoBehaviour {
 	}
 
 	public void Reset()
-	{		Camera.main.transform.position = sp1;
+	{		Camera.main.transform.position = cameraStartPos;
 		// The camera jumps back at once; only the object animates back over one second.
-		iTween.MoveTo (this.gameObject,sp2,1);
+		iTween.MoveTo (this.gameObject,startPos,1);
 	}
 }
