@@ -6,15 +6,15 @@ using UnityEngine;
 public class ReturnMainGAme : MonoBehaviour {
 	public GameObject nextThing;
 	// Use this for initialization
-	private Tre t;
+	private Tre tre;
 	void Start () {
-		t = FindObjectOfType (typeof(Tre)) as Tre;
+		tre = FindObjectOfType (typeof(Tre)) as Tre;
 		Invoke ("Ac",3.5f);
 
 	}
 
 	void Ac () {
-		t.Reset ();
+		tre.Reset ();
 		if (nextThing != null) {
 			nextThing.SetActive(true);
 		}
