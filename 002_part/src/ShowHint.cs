@@ -18,14 +18,14 @@ public class ShowHint : MonoBehaviour {
 	void Start () {
 		// If both drag components exist, the DragNPlayObject target wins because it is read last.
 		if(getFromDrag){
-			DragItemToTarget temp=GetComponent<DragItemToTarget>();
-			if(temp!=null){
-				targetTemp=temp.target;
+			DragItemToTarget drag=GetComponent<DragItemToTarget>();
+			if(drag!=null){
+				targetTemp=drag.target;
 			}
-			DragNPlayObject temp2=GetComponent<DragNPlayObject>();
-			if(temp2!=null){
+			DragNPlayObject dragNPlay=GetComponent<DragNPlayObject>();
+			if(dragNPlay!=null){
 				Debug.Log("DRAG N PLAY OBJECT");
-				targetTemp=temp2.target;
+				targetTemp=dragNPlay.target;
 			}
 		}else{
 			targetTemp=manualTarget;

@@ -109,16 +109,16 @@ public class nextScene : MonoBehaviour {
 		
 		// Objects tagged "par" and every ParticleSystem in the scene are destroyed before the
 		// load.
-		GameObject[] temp = GameObject.FindGameObjectsWithTag ("par");
+		GameObject[] tagged = GameObject.FindGameObjectsWithTag ("par");
 		
-		foreach (GameObject g in temp)
+		foreach (GameObject g in tagged)
 		{		Destroy (g);
 		}
 		
 		
-		ParticleSystem[] temp1 = GameObject.FindObjectsOfType (typeof(ParticleSystem)) as ParticleSystem[];
+		ParticleSystem[] particles = GameObject.FindObjectsOfType (typeof(ParticleSystem)) as ParticleSystem[];
 		
-		foreach (ParticleSystem g in temp1) {			Destroy (g.gameObject);
+		foreach (ParticleSystem g in particles) {			Destroy (g.gameObject);
 		}
 
 		foreach(GameObject g in thing2Destroy)
