@@ -15,9 +15,6 @@ public class P1Manager : MonoBehaviour {
 	public Transform itemParent, listShow;
 
 	public GameObject myHint;
-	/// <summary>
-	///  # page__1 
-	/// </summary>
 	void Awake(){
 		/// Nothing
 
