@@ -9,7 +9,7 @@ public class P1Manager : MonoBehaviour {
 
 	List<ListObject> lists;
 	List<DragItemToTarget> items;
-	List<int> indexs;
+	List<int> indexes;
 	public GameObject winChecker;
 	int index;
 	public Transform itemParent, listShow;
@@ -26,7 +26,7 @@ public class P1Manager : MonoBehaviour {
 
 		// Clamp keeps the count within the child total, so getRamdomList can finish; e.g. 4
 		// children gives 4 picks. itemParent is read here before its null check below.
-		indexs = Logicmanager.getRamdomList (0, itemParent.childCount, Mathf.Clamp(6,0,itemParent.childCount));
+		indexes = Logicmanager.getRamdomList (0, itemParent.childCount, Mathf.Clamp(6,0,itemParent.childCount));
 
 		if (itemParent != null) {			foreach (Transform t in itemParent) {
 				t.GetComponent<Collider2D>().enabled = false;
@@ -43,7 +43,7 @@ public class P1Manager : MonoBehaviour {
 
 		// listShow needs at least as many ListObject children as picked items, since lists[i] is
 		// indexed directly.
-		for (int i = 0; i<indexs.Count; i++) {			Transform t = itemParent.GetChild(indexs[i]);
+		for (int i = 0; i<indexes.Count; i++) {			Transform t = itemParent.GetChild(indexes[i]);
 			items.Add (t.gameObject.GetComponent<DragItemToTarget>());
 			lists [i].image.gameObject.transform.localScale = Vector3.one * 0.8f;
 			lists [i].myDrag = t.GetComponent<DragItemToTarget>();
