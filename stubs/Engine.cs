@@ -61,7 +61,6 @@ namespace UnityEngine {
 		public bool activeSelf { get; private set; } = true;
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		internal bool Live { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.Live); } }
 
 		public GameObject (string name) {

@@ -44,8 +44,8 @@ public class P1Manager : MonoBehaviour {
 		// listShow needs at least as many ListObject children as picked items, since lists[i] is
 		// indexed directly.
 		for (int i = 0; i<indexes.Count; i++) {			Transform t = itemParent.GetChild(indexes[i]);
-			items.Add (t.gameObject.GetComponent<DragItemToTarget>());
-			lists [i].image.gameObject.transform.localScale = Vector3.one * 0.8f;
+			items.Add (t.GetComponent<DragItemToTarget>());
+			lists [i].image.transform.localScale = Vector3.one * 0.8f;
 			lists [i].myDrag = t.GetComponent<DragItemToTarget>();
 			lists[i].image.GetComponent<SpriteRenderer>().sprite = t.GetComponent<SpriteRenderer>().sprite;
 		}
@@ -66,7 +66,7 @@ public class P1Manager : MonoBehaviour {
 
 			// A list panel at full scale means the checklist is open, so dragging the current item
 			// is blocked.
-			if(listShow.transform.parent.transform.localScale==Vector3.one){
+			if(listShow.parent.localScale==Vector3.one){
 				items[0].GetComponent<Collider2D> ().enabled = false;
 			}else{
 				items[0].GetComponent<Collider2D> ().enabled = true;
